@@ -118,6 +118,29 @@ public partial class MenuManagerByTELDETEC : MonoBehaviour
 		Adds.PlayAds_ShowSyncInterstitial();
 	}
 
+	public virtual void Start ()
+	{
+		load ();
+		if(Application.platform == RuntimePlatform.Android)
+		{
+			StartCoroutine(ShowAdds());
+		}
+	}
+
+	public virtual void TimeFinish ()
+	{
+		if(Timer <= 0)
+		{
+			Timer = 0;
+			if(Playing)
+			{
+				Playing = false;
+				save ();
+				StartCoroutine(showhighscoredelay());
+			}
+		}
+	}
+
 	public virtual void save ()
 	{
 		PlayerPrefs.SetInt("score",score);		
