@@ -161,6 +161,7 @@ public class scriptGame : MonoBehaviour
 			PlayerPrefs.SetInt("gGoal", nGoal);
 			PlayerPrefs.SetFloat("gTimer", nTimer);
 			PlayerPrefs.SetInt("gCollectedBangus", nCollectedBangus);
+			Application.LoadLevel("GameOver");
 		}
 	}
 	
