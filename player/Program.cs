@@ -85,6 +85,7 @@ public static class Player
 		string text = g.name + ": position " + g.transform.position;
 		if (Camera.main != null) text += ", screen " + Camera.main.WorldToScreenPoint(g.transform.position);
 		text += ", active " + g.activeInHierarchy;
+		if (g.GetComponent(typeof(GUITexture)) is GUITexture t) text += FormattableString.Invariant($", inset {t.pixelInset.x},{t.pixelInset.y} {t.pixelInset.width}x{t.pixelInset.height}");
 		if (g.renderer is SpriteRenderer s) text += ", sprite " + (s.enabled ? "shown " : "hidden ") + s.sprite?.name;
 		else if (g.renderer != null) text += ", renderer " + (g.renderer.enabled ? "on" : "off");
 		return text;

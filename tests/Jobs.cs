@@ -174,7 +174,7 @@ public class Jobs : Play
 		Do("mouse 50 550", "click");
 		Assert.Equal(1, Get<MenuManagerByTELDETEC>("manager").highscore);
 		Do("mouse 400 400", "click", "mouse 750 550", "click");
-		Assert.Equal(2, reports.Count(r => r == "scene BangusGame") - 1);
+		Assert.Equal(3, reports.Count(r => r == "scene BangusGame"));
 		Assert.Equal(1, Get<MenuManagerByTELDETEC>("manager").highscore);
 	}
 
