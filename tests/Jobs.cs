@@ -161,7 +161,9 @@ public class Jobs : Play
 		Start("BangusGame");
 		Do("mouse 400 400", "click");
 		Point("bangus2");
-		Do("click", "wait 120");
+		Do("click", "wait 119");
+		Assert.True(Get<MenuManagerByTELDETEC>("manager").Playing);
+		Do("wait 1");
 		Assert.Null(Find("bangus1"));
 		Assert.Equal(0, Get<MenuManagerByTELDETEC>("manager").Timer);
 		Assert.Equal(1, PlayerPrefs.GetInt("highscore"));

@@ -81,7 +81,12 @@ namespace UnityEngine
 			foreach (Routine routine in routines.ToArray())
 				if (!routine.owner.gameObject.activeInHierarchy || ((routine.wait -= Time.deltaTime) <= 0 && !Step(routine)))
 					routines.Remove(routine);
-			foreach (MonoBehaviour m in all) Send(m, "OnGUI");
+			// as in Unity, OnGUI runs more than once a frame: to lay out, and to repaint
+			foreach (EventType type in new[] { EventType.Layout, EventType.Repaint })
+			{
+				Event.current.type = type;
+				foreach (MonoBehaviour m in all) Send(m, "OnGUI");
+			}
 			Input.wasHeld = Input.held;
 			Input.key = KeyCode.None;
 			if (pending != null)

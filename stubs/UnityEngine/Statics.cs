@@ -89,11 +89,24 @@ namespace UnityEngine
 		public static Matrix4x4 matrix;
 		public static List<(Rect position, string text)> labels = new List<(Rect, string)>();
 
-		// kept until the next frame, so that the player can print it
+		// drawn on the repaint pass, and kept until the next frame, so that the player can print it
 		public static void Label(Rect position, string text)
 		{
-			labels.Add((position, text));
+			if (Event.current.type == EventType.Repaint) labels.Add((position, text));
 		}
+	}
+
+	public enum EventType
+	{
+		Repaint = 7,
+		Layout = 8
+	}
+
+	// the GUI event that OnGUI is running for
+	public class Event
+	{
+		public static Event current = new Event();
+		public EventType type;
 	}
 
 	public struct RaycastHit

@@ -260,7 +260,7 @@ public partial class MenuManagerByTELDETEC : MonoBehaviour
 			PlayingHud.active = true;
 			GUI.skin = PlayingSkin;
 			Rect PlayingLabelProperty = PlayingLabel;
-			Timer -=  Time.deltaTime;
+			if(Event.current.type == EventType.Repaint) Timer -=  Time.deltaTime;
 			GUI.Label(new Rect(PlayingLabelProperty), Timer.ToString("f"));
 			PlayingLabelProperty.x += PlayingLabelXspacing;
 			GUI.Label(new Rect(PlayingLabelProperty), (MainMenuHandler.GetComponent(typeof(scriptGame)) as scriptGame).nCollectedBangus.ToString());
