@@ -165,6 +165,7 @@ public class Jobs : Play
 		Assert.True(Get<MenuManagerByTELDETEC>("manager").Playing);
 		Do("wait 1");
 		Assert.Null(Find("bangus1"));
+		Assert.DoesNotContain(reports, r => r.StartsWith("error"));
 		Assert.Equal(0, Get<MenuManagerByTELDETEC>("manager").Timer);
 		Assert.Equal(1, PlayerPrefs.GetInt("highscore"));
 		Assert.Single(reports, "prefs highscore = 1");

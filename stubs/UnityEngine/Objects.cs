@@ -9,6 +9,16 @@ namespace UnityEngine
 	public class Object
 	{
 		public string name;
+		internal bool destroyed;
+
+		// as in Unity, a destroyed object equals null
+		public static bool operator ==(Object a, Object b) => (object)a == null || a.destroyed ? (object)b == null || b.destroyed : (object)a == b;
+
+		public static bool operator !=(Object a, Object b) => !(a == b);
+
+		public override bool Equals(object o) => base.Equals(o);
+
+		public override int GetHashCode() => base.GetHashCode();
 
 		// a clone with copies of the original's components, put in the scene
 		public static Object Instantiate(Object original)
@@ -38,6 +48,7 @@ namespace UnityEngine
 
 		public static void Destroy(Object obj)
 		{
+			obj.destroyed = true;
 			Engine.objects.Remove(obj as GameObject);
 		}
 	}
@@ -45,7 +56,7 @@ namespace UnityEngine
 	public class GameObject : Object
 	{
 		public string tag = "Untagged";
-		public bool active = true;
+		bool activeSelf = true;
 		public Transform transform;
 		public List<Component> components = new List<Component>();
 
@@ -55,6 +66,13 @@ namespace UnityEngine
 			this.name = name;
 			transform = AddComponent<Transform>();
 			Engine.objects.Add(this);
+		}
+
+		// a destroyed object can no longer be used
+		public bool active
+		{
+			get => destroyed ? throw new MissingReferenceException("The object " + name + " has been destroyed") : activeSelf;
+			set => activeSelf = destroyed ? throw new MissingReferenceException("The object " + name + " has been destroyed") : value;
 		}
 
 		public T AddComponent<T>() where T : Component, new()
@@ -72,7 +90,7 @@ namespace UnityEngine
 		public Renderer renderer => (Renderer)GetComponent(typeof(Renderer));
 
 		// in the scene, active, and under active parents
-		public bool activeInHierarchy => active && Engine.objects.Contains(this) && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
+		public bool activeInHierarchy => Engine.objects.Contains(this) && active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
 		public static GameObject[] FindGameObjectsWithTag(string tag) => Engine.objects.FindAll(g => g.tag == tag && g.activeInHierarchy).ToArray();
 	}

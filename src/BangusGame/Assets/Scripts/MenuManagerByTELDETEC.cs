@@ -213,9 +213,9 @@ public partial class MenuManagerByTELDETEC : MonoBehaviour
 		if(MainMenu)
 		{
 			
-			Bangus[0].active = false;
-			Bangus[1].active = false;
-			Bangus[2].active = false;
+			if(Bangus[0] != null) Bangus[0].active = false;
+			if(Bangus[1] != null) Bangus[1].active = false;
+			if(Bangus[2] != null) Bangus[2].active = false;
 			
 			MenuGUI.active = true;
 
@@ -224,9 +224,9 @@ public partial class MenuManagerByTELDETEC : MonoBehaviour
 		}
 		else
 		{
-			Bangus[0].active = true;
-			Bangus[1].active = true;
-			Bangus[2].active = true;
+			if(Bangus[0] != null) Bangus[0].active = true;
+			if(Bangus[1] != null) Bangus[1].active = true;
+			if(Bangus[2] != null) Bangus[2].active = true;
 			
 			MenuGUI.active = false;
 		}		
