@@ -71,9 +71,11 @@ namespace UnityEngine
 		// a destroyed object can no longer be used
 		public bool active
 		{
-			get => destroyed ? throw new MissingReferenceException("The object " + name + " has been destroyed") : activeSelf;
-			set => activeSelf = destroyed ? throw new MissingReferenceException("The object " + name + " has been destroyed") : value;
+			get => Alive().activeSelf;
+			set => Alive().activeSelf = value;
 		}
+
+		GameObject Alive() => destroyed ? throw new MissingReferenceException("The object " + name + " has been destroyed") : this;
 
 		public T AddComponent<T>() where T : Component, new()
 		{
