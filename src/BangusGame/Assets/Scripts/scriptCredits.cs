@@ -20,8 +20,6 @@ public class scriptCredits : MonoBehaviour
 	public virtual void Update ()
 	{
 
-		bool boolTrue = true;
-
 		if(ScriptFadeInOut.IsFading == false)
 		{
 			if(Input.GetKeyDown(KeyCode.Escape))
@@ -36,7 +34,7 @@ public class scriptCredits : MonoBehaviour
 			}
 		}
 
-		if(ScriptFadeInOut.FadeOutFinished == boolTrue && nFadeInOutID == 1){Application.LoadLevel("MenuMain");}
+		if(ScriptFadeInOut.FadeOutFinished && nFadeInOutID == 1){Application.LoadLevel("MenuMain");}
 	}
 	
 	public virtual void Main ()

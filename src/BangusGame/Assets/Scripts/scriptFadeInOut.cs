@@ -21,17 +21,16 @@ public class scriptFadeInOut : MonoBehaviour
 	
 	public virtual void Start ()
 	{
-		bool boolTrue = true;
 		Color color;
 
-		if(FadeIn == boolTrue)
+		if(FadeIn)
 		{
 			color = guiTexture.color;
 			color.a = 1;
 			guiTexture.color = color;
 		}
 
-		if(FadeOut == boolTrue)
+		if(FadeOut)
 		{
 			color = guiTexture.color;
 			color.a = 0;
@@ -41,10 +40,9 @@ public class scriptFadeInOut : MonoBehaviour
 	
 	public virtual void Update ()
 	{
-		bool boolTrue = true;
 		Color color;
 
-		if(FadeIn == boolTrue)
+		if(FadeIn)
 		{
 			if(FadeInFlag == 0)
 			{
@@ -75,7 +73,7 @@ public class scriptFadeInOut : MonoBehaviour
 			}
 		}
 
-		if(FadeOut == boolTrue)
+		if(FadeOut)
 		{
 			if(FadeOutFlag == 0)
 			{

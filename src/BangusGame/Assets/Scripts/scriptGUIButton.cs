@@ -37,7 +37,6 @@ public class scriptGUIButton : MonoBehaviour
 	
 	public virtual void Update ()
 	{
-		bool boolTrue = true;
 		Color color;
 
 		if(Enabled == false)
@@ -55,9 +54,9 @@ public class scriptGUIButton : MonoBehaviour
 			nTriggerTimer = 0;
 		}
 
-		if(Enabled == boolTrue)
+		if(Enabled)
 		{
-			if(guiTexture.HitTest(Input.mousePosition) == boolTrue)
+			if(guiTexture.HitTest(Input.mousePosition))
 			{
 				guiTexture.texture = texMouseOver;
 				IsMouseOver = true;

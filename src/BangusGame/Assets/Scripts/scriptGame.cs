@@ -65,7 +65,6 @@ public class scriptGame : MonoBehaviour
 	public virtual void Update ()
 	{
 
-		bool boolTrue = true;
 		TimeFinish ();
 
 		if(nCollectedBangus > HighScore)
@@ -134,15 +133,15 @@ public class scriptGame : MonoBehaviour
 			}
 		}
 
-		if(ScriptFadeInOut.IsFading == boolTrue)
+		if(ScriptFadeInOut.IsFading)
 		{
 			Time.timeScale = 1;
 			txtPaused.text = string.Empty;
 			EnableControls = false;
 		}
 
-		if(ScriptFadeInOut.FadeOutFinished == boolTrue && nFadeInOutID == 1){Application.LoadLevel("MenuMain");}
-		else if(ScriptFadeInOut.FadeOutFinished == boolTrue && nFadeInOutID == 2 && nLevel <= 2)
+		if(ScriptFadeInOut.FadeOutFinished && nFadeInOutID == 1){Application.LoadLevel("MenuMain");}
+		else if(ScriptFadeInOut.FadeOutFinished && nFadeInOutID == 2 && nLevel <= 2)
 		{
 			PlayerPrefs.SetInt("gPreviousLevel", nPreviousLevel);
 			PlayerPrefs.SetInt("gLevel", nLevel);
@@ -152,9 +151,9 @@ public class scriptGame : MonoBehaviour
 			PlayerPrefs.SetInt("HighScore", HighScore);
 			Application.LoadLevel("GameOverSuccess");
 		}
-		else if(ScriptFadeInOut.FadeOutFinished == boolTrue && nFadeInOutID == 2 && nLevel == 3){Application.LoadLevel("AbsoluteGameFinished");}
+		else if(ScriptFadeInOut.FadeOutFinished && nFadeInOutID == 2 && nLevel == 3){Application.LoadLevel("AbsoluteGameFinished");}
 		
-		else if(ScriptFadeInOut.FadeOutFinished == boolTrue && nFadeInOutID == 3)
+		else if(ScriptFadeInOut.FadeOutFinished && nFadeInOutID == 3)
 		{
 			PlayerPrefs.SetInt("gPreviousLevel", nPreviousLevel);
 			PlayerPrefs.SetInt("gLevel", nLevel);

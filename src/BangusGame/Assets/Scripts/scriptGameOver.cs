@@ -57,13 +57,12 @@ public class scriptGameOver : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		bool boolTrue = true;
 		int nInt;
 		nInt = default(int);
 		nInt = (int)nTimer;
 		txtMessage.text = string.Empty;
 		
-		if(ScriptFadeInOut.IsFading == boolTrue)
+		if(ScriptFadeInOut.IsFading)
 		{
 			ScriptButton1.Enabled = false;
 			ScriptButton2.Enabled = false;
@@ -85,8 +84,8 @@ public class scriptGameOver : MonoBehaviour
 			}
 		}
 		
-		if(ScriptFadeInOut.FadeOutFinished == boolTrue && nButtonID == 1){Application.LoadLevel("MenuMain");}
-		if(ScriptFadeInOut.FadeOutFinished == boolTrue && nButtonID == 2)
+		if(ScriptFadeInOut.FadeOutFinished && nButtonID == 1){Application.LoadLevel("MenuMain");}
+		if(ScriptFadeInOut.FadeOutFinished && nButtonID == 2)
 		{
 			PlayerPrefs.SetInt("gPreviousLevel",0);
 			PlayerPrefs.SetInt("gLevel",1);

@@ -47,11 +47,10 @@ public class scriptGameOverSuccess : UnityEngine.MonoBehaviour
 
 	public virtual void Update()
 	{
-		var flag = true;
 		int num1;
 		num1 = (int)nTimer;
 		txtMessage.text = "You have collected " + nCollectedBangus + " Bangus\n" + "In " + num1 + " Second(s)\n" + "You may proceed to the next Level.....";
-		if (ScriptFadeInOut.IsFading == flag)
+		if (ScriptFadeInOut.IsFading)
 		{
 			ScriptButton1.Enabled = false;
 			ScriptButton2.Enabled = false;
@@ -75,12 +74,12 @@ public class scriptGameOverSuccess : UnityEngine.MonoBehaviour
 			}
 		}
 
-		if (ScriptFadeInOut.FadeOutFinished == flag && nButtonID == 1)
+		if (ScriptFadeInOut.FadeOutFinished && nButtonID == 1)
 		{
 			UnityEngine.Application.LoadLevel("MenuMain");
 		}
 
-		if (ScriptFadeInOut.FadeOutFinished == flag && nButtonID == 2)
+		if (ScriptFadeInOut.FadeOutFinished && nButtonID == 2)
 		{
 			if (nLevel == 1)
 			{

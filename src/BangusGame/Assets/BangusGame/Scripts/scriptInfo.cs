@@ -16,14 +16,13 @@ public class scriptInfo : UnityEngine.MonoBehaviour
 
 	public virtual void Update()
 	{
-		var flag = true;
 		if (!ScriptFadeInOut.IsFading && UnityEngine.Input.GetKeyDown(UnityEngine.KeyCode.Escape))
 		{
 			ScriptFadeInOut.FadeOut = true;
 			nFadeInOutID = 1;
 		}
 
-		if (ScriptFadeInOut.FadeOutFinished == flag && nFadeInOutID == 1)
+		if (ScriptFadeInOut.FadeOutFinished && nFadeInOutID == 1)
 		{
 			UnityEngine.Application.LoadLevel("BangusGame");
 		}

@@ -33,7 +33,6 @@ public class scriptMenuMain : UnityEngine.MonoBehaviour
 
 	public virtual void Update()
 	{
-		var flag = true;
 		if (!ScriptFadeInOut.IsFading)
 		{
 			guitxt.text = string.Empty;
@@ -79,7 +78,7 @@ public class scriptMenuMain : UnityEngine.MonoBehaviour
 			}
 		}
 
-		if (ScriptFadeInOut.IsFading == flag)
+		if (ScriptFadeInOut.IsFading)
 		{
 			ScriptButton1.Enabled = false;
 			ScriptButton2.Enabled = false;
@@ -93,7 +92,7 @@ public class scriptMenuMain : UnityEngine.MonoBehaviour
 			ScriptButton3.Enabled = true;
 		}
 
-		if (ScriptFadeInOut.FadeOutFinished == flag && nButtonID == 1)
+		if (ScriptFadeInOut.FadeOutFinished && nButtonID == 1)
 		{
 			UnityEngine.PlayerPrefs.SetInt("gPreviousLevel", 0);
 			UnityEngine.PlayerPrefs.SetInt("gLevel", 1);
@@ -104,12 +103,12 @@ public class scriptMenuMain : UnityEngine.MonoBehaviour
 			UnityEngine.Application.LoadLevel("Level1");
 		}
 
-		if (ScriptFadeInOut.FadeOutFinished == flag && nButtonID == 2)
+		if (ScriptFadeInOut.FadeOutFinished && nButtonID == 2)
 		{
 			UnityEngine.Application.LoadLevel("Info");
 		}
 
-		if (ScriptFadeInOut.FadeOutFinished == flag && nButtonID == 3)
+		if (ScriptFadeInOut.FadeOutFinished && nButtonID == 3)
 		{
 			UnityEngine.Application.Quit();
 		}
