@@ -84,10 +84,6 @@ namespace UnityEngine
 			this.width = width;
 			this.height = height;
 		}
-
-		public Rect(Rect source) : this(source.x, source.y, source.width, source.height)
-		{
-		}
 	}
 
 	public struct Color

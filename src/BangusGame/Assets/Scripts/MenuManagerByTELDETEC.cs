@@ -242,15 +242,15 @@ public partial class MenuManagerByTELDETEC : MonoBehaviour
 		{
 			GUI.skin = showhighscoreSkin;
 			Rect ScoreLabelProperty = highscoreLabel;
-			GUI.Label(new Rect(ScoreLabelProperty), string.Empty+score);
+			GUI.Label(ScoreLabelProperty, string.Empty+score);
 			ScoreLabelProperty.y += highscoreLabelYSpacing;
-			GUI.Label(new Rect(ScoreLabelProperty), string.Empty+highscore);
+			GUI.Label(ScoreLabelProperty, string.Empty+highscore);
 		}
 
 		if(MainMenu)
 		{
 			GUI.skin = guiSkin;
-			GUI.Label(new Rect(InfoLabel), string.Empty+Info);
+			GUI.Label(InfoLabel, string.Empty+Info);
 			Playing = false;
 			Timer = 120;
 		}
@@ -261,9 +261,9 @@ public partial class MenuManagerByTELDETEC : MonoBehaviour
 			GUI.skin = PlayingSkin;
 			Rect PlayingLabelProperty = PlayingLabel;
 			if(Event.current.type == EventType.Repaint) Timer -=  Time.deltaTime;
-			GUI.Label(new Rect(PlayingLabelProperty), Timer.ToString("f"));
+			GUI.Label(PlayingLabelProperty, Timer.ToString("f"));
 			PlayingLabelProperty.x += PlayingLabelXspacing;
-			GUI.Label(new Rect(PlayingLabelProperty), (MainMenuHandler.GetComponent(typeof(scriptGame)) as scriptGame).nCollectedBangus.ToString());
+			GUI.Label(PlayingLabelProperty, (MainMenuHandler.GetComponent(typeof(scriptGame)) as scriptGame).nCollectedBangus.ToString());
 		}
 		else PlayingHud.active = false;
 	}
