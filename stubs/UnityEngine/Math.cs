@@ -113,6 +113,8 @@ namespace UnityEngine
 
 	public static class Mathf
 	{
+		public const float Deg2Rad = (float)(Math.PI * 2 / 360);
+
 		public static float Sin(float f) => (float)Math.Sin(f);
 	}
 

@@ -166,13 +166,10 @@ public class scriptGame : MonoBehaviour
 	
 	public virtual void OnGUI ()
 	{
-		int nInt;
-		nInt = default(int);
-		nInt = (int)nTimer;
 		txtLevel.text = string.Empty+nLevel;
 		txtGoal.text = string.Empty+nGoal+" Bangus";
 		txtCollectedBangus.text = string.Empty+nCollectedBangus;
-		txtTimer.text = string.Empty+nInt;
+		txtTimer.text = string.Empty+(int)nTimer;
 	}
 	
 	public virtual void Main ()

@@ -57,9 +57,6 @@ public class scriptGameOver : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		int nInt;
-		nInt = default(int);
-		nInt = (int)nTimer;
 		txtMessage.text = string.Empty;
 		
 		if(ScriptFadeInOut.IsFading)

@@ -47,9 +47,7 @@ public class scriptGameOverSuccess : UnityEngine.MonoBehaviour
 
 	public virtual void Update()
 	{
-		int num1;
-		num1 = (int)nTimer;
-		txtMessage.text = "You have collected " + nCollectedBangus + " Bangus\n" + "In " + num1 + " Second(s)\n" + "You may proceed to the next Level.....";
+		txtMessage.text = "You have collected " + nCollectedBangus + " Bangus\n" + "In " + (int)nTimer + " Second(s)\n" + "You may proceed to the next Level.....";
 		if (ScriptFadeInOut.IsFading)
 		{
 			ScriptButton1.Enabled = false;

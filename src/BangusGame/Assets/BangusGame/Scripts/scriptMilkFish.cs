@@ -115,7 +115,7 @@ public class scriptMilkFish : UnityEngine.MonoBehaviour
 
 		if (goSphereCollider.collider.enabled == false)
 		{
-			SphereColliderTimer += 1 * UnityEngine.Time.deltaTime;
+			SphereColliderTimer += UnityEngine.Time.deltaTime;
 			if (SphereColliderTimer >= 0.5f)
 			{
 				SphereColliderTimer = 0;
@@ -151,10 +151,9 @@ public class scriptMilkFish : UnityEngine.MonoBehaviour
 			{
 				animation.CrossFade("Swim");
 				animation["Swim"].speed = AnimationSpeed * MoveForwardSpeed;
-				var num1 = 0f;
-				var quaternion1 = transform.rotation;
-				num1 = quaternion1.y = num1;
-				transform.rotation = quaternion1;
+				var rotation = transform.rotation;
+				rotation.y = 0f;
+				transform.rotation = rotation;
 				transform.Translate(UnityEngine.Vector3.forward * MoveForwardSpeed * UnityEngine.Time.deltaTime);
 				if (transform.position.z > 20f)
 				{
@@ -168,10 +167,9 @@ public class scriptMilkFish : UnityEngine.MonoBehaviour
 				{
 					animation.CrossFade("Swim");
 					animation["Swim"].speed = AnimationSpeed * MoveForwardSpeed;
-					var num2 = -180f;
-					var quaternion2 = transform.rotation;
-					num2 = quaternion2.y = num2;
-					transform.rotation = quaternion2;
+					var rotation = transform.rotation;
+					rotation.y = -180f;
+					transform.rotation = rotation;
 					transform.Translate(UnityEngine.Vector3.forward * MoveForwardSpeed * UnityEngine.Time.deltaTime);
 					if (transform.position.z < -20f)
 					{
@@ -185,16 +183,14 @@ public class scriptMilkFish : UnityEngine.MonoBehaviour
 
 	public virtual UnityEngine.Vector3 Get3DObjectMousePositionWithTag(object sTag)
 	{
-		var result = default(UnityEngine.Vector3);
 		var hitInfo = default(UnityEngine.RaycastHit);
 		var ray = UnityEngine.Camera.main.ScreenPointToRay(UnityEngine.Input.mousePosition);
 		if (UnityEngine.Physics.Raycast(ray, out hitInfo, 100f) && Boo.Lang.Runtime.RuntimeServices.EqualityOperator(hitInfo.collider.transform.tag, sTag))
 		{
-			result = hitInfo.point;
-			return result;
+			return hitInfo.point;
 		}
 
-		return result;
+		return default(UnityEngine.Vector3);
 	}
 
 	public virtual void funcSERG(UnityEngine.Vector3 vPos)
@@ -284,7 +280,7 @@ public class scriptMilkFish : UnityEngine.MonoBehaviour
 					}
 				}
 
-				nSERGTimer += 1 * UnityEngine.Time.deltaTime;
+				nSERGTimer += UnityEngine.Time.deltaTime;
 				if (nSERGTimer >= 1f)
 				{
 					nSERGFlag = 3;

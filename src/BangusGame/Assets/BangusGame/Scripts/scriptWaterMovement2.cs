@@ -5,10 +5,6 @@ public class scriptWaterMovement2 : UnityEngine.MonoBehaviour
 {
 	public float Angle;
 
-	public scriptWaterMovement2()
-	{
-	}
-
 	public virtual void Start()
 	{
 	}
@@ -22,11 +18,9 @@ public class scriptWaterMovement2 : UnityEngine.MonoBehaviour
 			Angle = 0;
 		}
 
-		var num = 0 + UnityEngine.Mathf.Sin(Angle + 0.0174532924f) * 8;
-		var vector = transform.position;
-		float z;
-		vector.z = z = num;
-		transform.position = vector;
+		var position = transform.position;
+		position.z = UnityEngine.Mathf.Sin(Angle + UnityEngine.Mathf.Deg2Rad) * 8;
+		transform.position = position;
 	}
 
 	public virtual void Main()
